@@ -1,0 +1,7 @@
+namespace peldaza
+{
+    /// <summary>
+    /// Signature for handlers raised when execution switches context.
+    /// </summary>
+    public delegate void ContextSwitchEventHandler(object sender, ContextSwitchEventArgs e);
+}
