@@ -7,6 +7,16 @@ using System.Windows.Forms.DataVisualization.Charting;
 
 namespace peldaza
 {
+    static class Program
+    {
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.Run(new Mainform());
+        }
+    }
+
     class graphics
     {
         calculateexpr cexp = new calculateexpr();
