@@ -662,9 +662,9 @@ namespace peldaza
                         check = check.Trim();
                         save = check;
                         // filepath is overwritten here. After the first command it holds "nnnnn"
-                        // or "yes", not a real path, so later commands always see "yes" once any
-                        // command has run with a path set.
-                        if (filepath == ""|| filepath==null)
+                        // or "yes", not a real path, so later commands see "yes" once a picture
+                        // has been chosen.
+                        if (filepath == ""|| filepath==null || filepath == "nnnnn")
                         {
                             filepath = "nnnnn";
                         }
@@ -674,9 +674,9 @@ namespace peldaza
                         }
                         // The picture command is given that token as its first argument so the
                         // parser always finds an argument in that place.
-                        if (check.Contains("qsvir"))
+                        if (check.Contains("qsvIr"))
                         {
-                            check = check.Replace("qsvir", "qsvir " + filepath + " ");
+                            check = check.Replace("qsvIr", "qsvIr " + filepath + " ");
                         }
                         // The parser returns the rewritten command text, and sets error or result
                         // when the line should not be drawn.
@@ -845,7 +845,6 @@ namespace peldaza
             // set X&Y coordinates of Point pt to ClientRectangle Width & Height respectively
             pt.X = this.ClientRectangle.Width;
             pt.Y = this.ClientRectangle.Height;
-            currentline = richTextBox1.GetLineFromCharIndex(index) + 1;
             //get Last Index & Last Line from richTextBox1
             int Last_Index = richTextBox1.GetCharIndexFromPosition(pt);
             int Last_Line = richTextBox1.GetLineFromCharIndex(Last_Index);

@@ -753,11 +753,9 @@ namespace peldaza
                                     rightstring += " " + checkvariable(splitlinex[i]);
 
                                 }
-                                // The evaluator marks a failed expression with a leading "#", and
-                                // the variable keeps its old value in that case. An empty
-                                // evaluator result would make Substring throw here, because this
-                                // branch is not inside a try.
-                                if (cexp.evaluate(rightstring).Substring(0, 1) != "#")
+                                // The evaluator reports a failed expression with its error text,
+                                // and the variable keeps its old value in that case.
+                                if (cexp.evaluate(rightstring) != "glqI: glq ivEMjk d` iesqym`l")
                                 {
                                     rightstring = cexp.evaluate(rightstring);
                                 }

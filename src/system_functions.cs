@@ -54,9 +54,8 @@ namespace peldaza
         {
             bool checklistindex1 = false;
 
-            // Compares the index with the number of lists, not with the named list's length, so a
-            // true result does not make getlistindex safe.
-            if (ListDict.Count() >= listindex)
+            // The index must be a position in the named list.
+            if (listindex >= 0 && listindex < ListDict[listname].Count)
             {
                 checklistindex1 = true;
             }
@@ -251,10 +250,7 @@ namespace peldaza
             key = key.Trim();
             if (manmadefunctions.Contains(key))
             {
-                // FindIndex matches by prefix, so it returns the first entry starting with the
-                // key, which can be an earlier name such as "ab" for key "a" or a body string;
-                // Contains above only guarantees an exact entry exists somewhere.
-                int index = manmadefunctions.FindIndex(x => x.StartsWith(key));
+                int index = manmadefunctions.FindIndex(x => x == key);
                 // Functions are stored as name, body pairs, so the body sits at the slot after the
                 // name.
                 data = manmadefunctions.ElementAt(index + 1);
@@ -267,7 +263,7 @@ namespace peldaza
             key = key.Trim();
             if (manmadefunctions.Contains(key))
             {
-                int index = manmadefunctions.FindIndex(x => x.StartsWith(key));
+                int index = manmadefunctions.FindIndex(x => x == key);
                 manmadefunctions[index + 1] = data;
             }
             return data2;
@@ -322,10 +318,7 @@ namespace peldaza
             key = key.Trim();
             if (manmadejustvariables.Contains(key))
             {
-                // The prefix search runs over the full name, value, type triples, so it can land
-                // on a value or type entry that begins with the key and return the wrong
-                // neighbour.
-                int index = manmadevariables.FindIndex(x => x.StartsWith(key));
+                int index = manmadevariables.FindIndex(x => x == key);
                 data = manmadevariables.ElementAt(index + 1);
             }
             return data;
@@ -383,7 +376,7 @@ namespace peldaza
             bool verify = false;
             if (manmadejustvariables.Contains(function_name))
             {
-                index = manmadevariables.FindIndex(x => x.StartsWith(function_name));
+                index = manmadevariables.FindIndex(x => x == function_name);
                 var data = manmadevariables.ElementAt(index + 1);
             }
             // Stays -2 only when the name is absent; then nothing is written and the call is a

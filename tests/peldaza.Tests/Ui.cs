@@ -59,12 +59,10 @@ namespace peldaza.Tests
             RichTextBox editor = Editor;
             editor.Select(editor.TextLength, 0);
             editor.SelectedText = line;
-            Form.formatrichTextBox1();
             int before = editor.TextLength;
-            KeyEventArgs key = new KeyEventArgs(Keys.Return);
-            Call("richTextBox1_KeyDown_1", editor, key);
-            if (!key.Handled)
-                editor.SelectedText = "\n";
+            MethodInfo wndproc = typeof(Control).GetMethod("WndProc", All);
+            wndproc.Invoke(editor, new object[] { Message.Create(editor.Handle, 0x100, (IntPtr)Keys.Return, IntPtr.Zero) });
+            wndproc.Invoke(editor, new object[] { Message.Create(editor.Handle, 0x102, (IntPtr)'\r', IntPtr.Zero) });
             Wait();
             return editor.Text.Substring(before);
         }
