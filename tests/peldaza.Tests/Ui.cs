@@ -50,11 +50,11 @@ namespace peldaza.Tests
         public PointF Turtle { get { return new PointF(Get<float>("start_x"), Get<float>("start_y")); } }
 
         /// <summary>
-        /// Types the line on the editor's last line, presses Enter there and waits for the
-        /// background worker to finish, pumping the form's messages. Returns the editor's text
-        /// that the line added.
+        /// Types the line on the editor's last line, presses Enter there and, unless told not to,
+        /// waits for the background worker to finish, pumping the form's messages. Returns the
+        /// editor's text that the line added.
         /// </summary>
-        public string Enter(string line)
+        public string Enter(string line, bool wait = true)
         {
             RichTextBox editor = Editor;
             editor.Select(editor.TextLength, 0);
@@ -63,8 +63,17 @@ namespace peldaza.Tests
             MethodInfo wndproc = typeof(Control).GetMethod("WndProc", All);
             wndproc.Invoke(editor, new object[] { Message.Create(editor.Handle, 0x100, (IntPtr)Keys.Return, IntPtr.Zero) });
             wndproc.Invoke(editor, new object[] { Message.Create(editor.Handle, 0x102, (IntPtr)'\r', IntPtr.Zero) });
-            Wait();
+            if (wait)
+                Wait();
             return editor.Text.Substring(before);
+        }
+
+        /// <summary>
+        /// Raises a control's event as its own input would, through its protected On... method.
+        /// </summary>
+        public static void Raise(Control control, string method, EventArgs args)
+        {
+            typeof(Control).GetMethod(method, All).Invoke(control, new object[] { args });
         }
 
         public void Wait()
