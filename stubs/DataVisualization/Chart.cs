@@ -16,7 +16,12 @@ namespace System.Windows.Forms.DataVisualization.Charting
     {
         public ChartAreaCollection ChartAreas { get; } = new ChartAreaCollection();
         public List<Legend> Legends { get; } = new List<Legend>();
-        public SeriesCollection Series { get; } = new SeriesCollection();
+        public SeriesCollection Series { get; }
+
+        public Chart()
+        {
+            Series = new SeriesCollection { Chart = this };
+        }
 
         public void BeginInit() { }
 
@@ -55,7 +60,15 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
     public class SeriesCollection : List<Series>
     {
+        internal Chart Chart;
+
         public Series this[string name] { get { return Find(s => s.Name == name); } }
+
+        public new void Add(Series series)
+        {
+            series.Points.Chart = Chart;
+            base.Add(series);
+        }
     }
 
     public class Axis
@@ -95,18 +108,37 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public DataPointCollection Points { get; } = new DataPointCollection();
     }
 
+    /// <summary>
+    /// The points of a series; a change repaints the chart that holds the series.
+    /// </summary>
     public class DataPointCollection : List<DataPoint>
     {
+        internal Chart Chart;
+
         public void AddXY(object xValue, object yValue)
         {
-            DataPoint point = new DataPoint { AxisLabel = Convert.ToString(xValue, CultureInfo.InvariantCulture) };
+            DataPoint point = new DataPoint { AxisLabel = Convert.ToString(xValue, CultureInfo.InvariantCulture), Points = this };
             point.SetValueY(yValue);
             Add(point);
+            Changed();
+        }
+
+        public new void Clear()
+        {
+            base.Clear();
+            Changed();
+        }
+
+        internal void Changed()
+        {
+            if (Chart != null)
+                Chart.Invalidate();
         }
     }
 
     public class DataPoint
     {
+        internal DataPointCollection Points;
         public string AxisLabel { get; set; }
         public double[] YValues { get; private set; } = new double[1];
 
@@ -116,6 +148,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public void SetValueY(object yValue)
         {
             YValues = new[] { Convert.ToDouble(yValue, CultureInfo.InvariantCulture) };
+            if (Points != null)
+                Points.Changed();
         }
     }
 }
