@@ -50,6 +50,13 @@ namespace peldaza.Tests
         }
 
         [Fact]
+        public void StaticEvalGivesTheValueOrTheErrorMessage()
+        {
+            Assert.Equal(14.0, Expression.Eval(" 2 + 3 * 4"));
+            Assert.IsType<string>(Expression.Eval(" ( 2"));
+        }
+
+        [Fact]
         public void FailedCallLeavesNoScopeBehind()
         {
             calc.evaluate(" h ( x ) : = x + nosuch ( 1 )");
