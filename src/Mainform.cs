@@ -672,11 +672,12 @@ namespace peldaza
                         {
                             filepath = "yes";
                         }
-                        // The picture command is given that token as its first argument so the
+                        // The picture commands are given that token as their first argument so the
                         // parser always finds an argument in that place.
-                        if (check.Contains("qsvIr"))
+                        if (check.Contains("qsvIr") || check.Contains("drawimage"))
                         {
                             check = check.Replace("qsvIr", "qsvIr " + filepath + " ");
+                            check = check.Replace("drawimage", "drawimage " + filepath + " ");
                         }
                         // The parser returns the rewritten command text, and sets error or result
                         // when the line should not be drawn.
@@ -1922,8 +1923,8 @@ namespace peldaza
                                         Thread.Sleep(1);
                                         richTextBox1.Invoke(new myDelegaterect(drawtable),new object[] {f, e});
                                     }
-                                    i += 2;
                                 }
+                                i += 2;
                             break;
                         case "date":
                         case "q`rIK":

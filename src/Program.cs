@@ -629,7 +629,7 @@ namespace peldaza
 
                                 // The keywords, braces and condition are stripped before the
                                 // branch is chosen. The branch texts in newelsestatement still
-                                // hold the token "hor", which is used as the split point below.
+                                // hold the token "hor" or "else", which is used as the split point below.
                                 mstring = mstring.Replace("{", "");
                                 mstring = mstring.Replace("if", "");
                                 mstring = mstring.Replace("jy", "");
@@ -649,14 +649,14 @@ namespace peldaza
                                 string main_condition = "";
                                 int how_many_else_are_there = 0;
 
-                                // Zero "hor" tokens means there is only a true branch. Exactly one
+                                // Zero "hor" or "else" tokens means there is only a true branch. Exactly one
                                 // splits the body into the true part (before) and the else part
                                 // (after). More than one is an error.
-                                how_many_else_are_there = Regex.Matches(newelsestatement, @"hor").Count;
+                                how_many_else_are_there = Regex.Matches(newelsestatement, @"hor|else").Count;
 
                                 if(how_many_else_are_there > 0 && how_many_else_are_there == 1)
                                 {
-                                    string[] splitwithelse = newelsestatement.Split(new[] { "hor" }, StringSplitOptions.None);
+                                    string[] splitwithelse = newelsestatement.Split(new[] { "hor", "else" }, StringSplitOptions.None);
                                     temp_text = splitwithelse[0];
                                     main_condition = splitwithelse[1];
                                 }

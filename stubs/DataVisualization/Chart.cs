@@ -104,12 +104,13 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public Font Font { get; set; }
         public string Legend { get; set; }
         public string Name { get; set; }
-        public SeriesChartType ChartType { get; set; }
+        private SeriesChartType chartType;
+        public SeriesChartType ChartType { get { return chartType; } set { chartType = value; Points.Changed(); } }
         public DataPointCollection Points { get; } = new DataPointCollection();
     }
 
     /// <summary>
-    /// The points of a series; a change repaints the chart that holds the series.
+    /// The points of a series; a change, or a new chart type, repaints the chart that holds the series.
     /// </summary>
     public class DataPointCollection : List<DataPoint>
     {

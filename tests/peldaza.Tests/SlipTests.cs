@@ -29,6 +29,31 @@ namespace peldaza.Tests
         }
 
         [Fact]
+        public void PahadaElseAndDrawimageRunOnlyWhatTheyShould()
+        {
+            using (Ui ui = new Ui())
+            {
+                PointF s = ui.Turtle;
+                ui.Enter("pahada 3 2 rt 90 fd 60");
+                Assert.Equal(new PointF(s.X + 60, s.Y), ui.Turtle);
+
+                ui.Enter("if { 2 > 3 } fd 50 else lt 90");
+                Assert.Equal(new PointF(s.X + 60, s.Y), ui.Turtle);
+                ui.Enter("if { 3 > 2 } fd 50 else bk 20");
+                Assert.Equal(new PointF(s.X + 60, s.Y - 50), ui.Turtle);
+
+                Bitmap picture = new Bitmap(300, 200);
+                using (Graphics g = Graphics.FromImage(picture))
+                    g.Clear(Color.Red);
+                ui.Set("mainimage", picture);
+                ui.Form.filepath = "/tmp/picture.png";
+                PointF at = ui.Turtle;
+                ui.Enter("drawimage 150 180");
+                Assert.Equal(140 * 90, ui.Count(Color.Red, (int)at.X + 5, (int)at.Y + 5, 140, 90));
+            }
+        }
+
+        [Fact]
         public void NamesAreLookedUpExactly()
         {
             graphics gr = new graphics();
