@@ -14,11 +14,7 @@ namespace peldaza.Tests
                 Assert.Contains("ic@qr cuxo", ui.Enter("qsvIr 150 180"));
                 Assert.Contains("ic@qr cuxo", ui.Enter("qsvIr 150 180"));
 
-                Bitmap picture = new Bitmap(300, 200);
-                using (Graphics g = Graphics.FromImage(picture))
-                    g.Clear(Color.Red);
-                ui.Set("mainimage", picture);
-                ui.Form.filepath = "/tmp/picture.png";
+                ui.ChoosePicture(Color.Red);
                 PointF at = ui.Turtle;
 
                 ui.Enter("qsvIr 150 180");
@@ -42,11 +38,7 @@ namespace peldaza.Tests
                 ui.Enter("if { 3 > 2 } fd 50 else bk 20");
                 Assert.Equal(new PointF(s.X + 60, s.Y - 50), ui.Turtle);
 
-                Bitmap picture = new Bitmap(300, 200);
-                using (Graphics g = Graphics.FromImage(picture))
-                    g.Clear(Color.Red);
-                ui.Set("mainimage", picture);
-                ui.Form.filepath = "/tmp/picture.png";
+                ui.ChoosePicture(Color.Red);
                 PointF at = ui.Turtle;
                 ui.Enter("drawimage 150 180");
                 Assert.Equal(140 * 90, ui.Count(Color.Red, (int)at.X + 5, (int)at.Y + 5, 140, 90));

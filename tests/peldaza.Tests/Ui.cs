@@ -69,6 +69,18 @@ namespace peldaza.Tests
         }
 
         /// <summary>
+        /// Stands for a picture chosen in the menu: a 300 x 200 picture of one colour.
+        /// </summary>
+        public void ChoosePicture(Color color)
+        {
+            Bitmap picture = new Bitmap(300, 200);
+            using (Graphics g = Graphics.FromImage(picture))
+                g.Clear(color);
+            Set("mainimage", picture);
+            Form.filepath = "/tmp/picture.png";
+        }
+
+        /// <summary>
         /// Raises a control's event as its own input would, through its protected On... method.
         /// </summary>
         public static void Raise(Control control, string method, EventArgs args)
