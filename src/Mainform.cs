@@ -443,9 +443,12 @@ namespace peldaza
                 SaveFileDialog sfd1 = new SaveFileDialog();
                 sfd1.Filter = "Bitmap Image (.bmp)|*.bmp|Gif Image (.gif)|*.gif|JPEG Image (.jpeg)|*.jpeg|Png Image (.png)|*.png|Tiff Image (.tiff)|*.tiff|Wmf Image (.wmf)|*.wmf";
                 sfd1.ShowDialog();
-                // If the dialog is cancelled, the path is empty, and the save fails inside the
-                // catch without any message.
+                // If the dialog is cancelled, the path is empty and nothing is saved or changed.
                 string path = sfd1.FileName;
+                if (path == "")
+                {
+                    return;
+                }
                 int my_width = panel2.Size.Width;
                 int my_height = panel2.Size.Height;
                 Color tempcolorpencil = myPen.Color;
@@ -1043,7 +1046,7 @@ namespace peldaza
             fontDialog1.MinSize = 12;
             if (fontDialog1.ShowDialog() == DialogResult.OK)
             {
-                richTextBox1.Font = font;
+                richTextBox1.Font = fontDialog1.Font;
             }
         }
 
@@ -1984,11 +1987,10 @@ namespace peldaza
                         case "drawtext":
                         case "E@Kr":
                             string newtext = "";
-                            int stopp = 0;
+                            int stopp = splitlinex.Count();
 
                             // The text runs from i + 2 up to a "}" token, so the token at i + 1 is
-                            // skipped. If no "}" is found, stopp stays 0 and the scan restarts
-                            // from the second token.
+                            // skipped. If no "}" is found, the text runs to the end of the line.
                             for (int x = i + 2; x < splitlinex.Count(); x++)
                             {
 
@@ -2028,7 +2030,7 @@ namespace peldaza
                                 Thread.Sleep(10);
                                 this.panel2.Invoke(new myDelegateimage(drawimage), new object[] { imagepath, imagewidth, imageheight });
                             }
-                            i = i + 2;
+                            i = i + 3;
                             break;
                         case "fillrect":
                         case "cqurBuj":
@@ -2065,7 +2067,7 @@ namespace peldaza
                                     Thread.Sleep(10);
                                     this.panel2.Invoke(new myDelegatepie(drawpie), new object[] { width, height, sa, se });
                                 }
-                            } i = i + 2;
+                            } i = i + 4;
                             break;
                         case "fillpie":
                         case "p`eIrUp":
@@ -2079,7 +2081,7 @@ namespace peldaza
                                     Thread.Sleep(10);
                                     this.panel2.Invoke(new myDelegatepie(fillpie), new object[] { width, height, sa, se });
                                 }
-                            } i = i + 2;
+                            } i = i + 4;
                             break;
                         case "bgcolor":
                         case "ipCl`rMg":
@@ -2091,7 +2093,7 @@ namespace peldaza
 
 
                         case "reset":
-                            reset();
+                            panel2.Invoke(new myDelegatechart(reset));
                             break;
                         case "chart":
                         case "c`rt":
@@ -2172,7 +2174,7 @@ namespace peldaza
             }
             catch
             {
-                richTextBox1.AppendText("auprySn ADUrw C`ifAw" + Environment.NewLine);
+                richTextBox1.Invoke(new myDelegate(richTextBox1.AppendText), new object[] { "auprySn ADUrw C`ifAw" + Environment.NewLine });
             }
             
         }

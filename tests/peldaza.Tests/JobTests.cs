@@ -65,6 +65,9 @@ namespace peldaza.Tests
                 ui.Enter("penup bk 150 pendown drawpie 100 80 30 120");
                 Assert.True(ui.Count(Black, x - 352, y + 37, 5, 5) > 0);
                 Assert.Equal(0, ui.Count(Black, x - 355, y + 15, 10, 10));
+
+                ui.Enter("drawpie 100 80 30 120 fillpie 100 80 30 120 penup fd 40");
+                Assert.Equal(x - 310, ui.Turtle.X, 1);
             }
         }
 
@@ -108,6 +111,12 @@ namespace peldaza.Tests
                 ui.Enter("drawtext { hello }");
                 Assert.True(ui.Count(Black, x, y, 100, 30) > 20);
                 Assert.Equal(0, ui.Count(Black, x - 100, y, 100, 30));
+
+                ui.Enter("repeat 2 ( fd 10 drawtext { hi ) }", false);
+                var worker = ui.Get<System.ComponentModel.BackgroundWorker>("backgroundWorker1");
+                for (int i = 0; i < 400 && worker.IsBusy; i++)
+                    Ui.Pump();
+                Assert.False(worker.IsBusy);
             }
         }
 

@@ -40,8 +40,9 @@ namespace peldaza.Tests
 
                 ui.ChoosePicture(Color.Red);
                 PointF at = ui.Turtle;
-                ui.Enter("drawimage 150 180");
+                ui.Enter("drawimage 150 180 fd 30");
                 Assert.Equal(140 * 90, ui.Count(Color.Red, (int)at.X + 5, (int)at.Y + 5, 140, 90));
+                Assert.Equal(at.Y - 30, ui.Turtle.Y, 1);
             }
         }
 
