@@ -102,7 +102,7 @@ namespace peldaza
 
         private object Operate(object left, object right)
         {
-            if (text == "=")
+            if (text == "=" || text == "==")
             {
                 if (left is bool && right is bool)
                     return (bool)left == (bool)right;

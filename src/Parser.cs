@@ -5,7 +5,7 @@ namespace peldaza
 {
     /// <summary>
     /// Reads an expression into a ParseNode tree. Operators, tightest first: unary + and -, ^, * /
-    /// %, + -, the comparisons, and = (equality). A line of the form name ( a , b ) : = body
+    /// %, + -, the comparisons, and = or == (equality). A line of the form name ( a , b ) : = body
     /// defines a function.
     /// </summary>
     public class Parser
@@ -46,7 +46,7 @@ namespace peldaza
         // The binary operators by level, loosest first; Binary(level) reads one level.
         private static readonly string[][] levels =
         {
-            new[] { "=" },
+            new[] { "=", "==" },
             new[] { "<", "<=", ">", ">=" },
             new[] { "+", "-" },
             new[] { "*", "/", "%" },

@@ -82,7 +82,7 @@ namespace peldaza
             
             mstring = sf.ReplaceWholeWord(mstring, " >  = ", " >= ", RegexOptions.None);         mstring = sf.ReplaceWholeWord(mstring, " <  = ", " <= ", RegexOptions.None);           
             mstring = sf.ReplaceWholeWord(mstring, "if", " if ", RegexOptions.None);               
-            mstring = mstring.Replace("==", " == ");  mstring = mstring.Replace("= =", " == "); mstring = mstring.Replace("<", " < ");  
+            mstring = mstring.Replace("==", " == ");  mstring = mstring.Replace("=  =", " == "); mstring = mstring.Replace("<", " < ");  
             mstring = mstring.Replace(">", " > ");    mstring = mstring.Replace(">=", " >= "); mstring = mstring.Replace("<=", " <= ");
             mstring = mstring.Replace(" > =", " >= "); mstring = mstring.Replace(" < =", " <= "); mstring = mstring.Replace("> = ", " >= ");
             mstring = mstring.Replace("< = ", " <= "); mstring = mstring.Replace("(", " ( "); mstring = mstring.Replace(")", " ) "); 
@@ -453,7 +453,7 @@ namespace peldaza
                                 // Resuming the scan at "}" means the body tokens after it are
                                 // still checked one by one by the outer loop.
                                 x = closebracketposition;
-                                whilereplacement = everythingwithin_while;
+                                whilereplacement = string.Concat(splitlinex.Skip(closebracketposition + 1).Where(s => s != "").Select(s => " " + s));
 
                                 // These removals strip the keyword, the braces, the substituted
                                 // condition and the raw condition text from mstring. They are
@@ -508,8 +508,9 @@ namespace peldaza
                                     
 
                                     // whilereplacement starts with a space, so the search only
-                                    // matches the body as it was assembled token by token after
-                                    // "}". The body is swapped in place for its repeated copies.
+                                    // matches the body as it was typed, token by token after "}".
+                                    // The body is swapped in place for its repeated copies, whose
+                                    // variables are replaced by their values at the end.
                                     mstring = mstring.Replace(whilereplacement, new_whilereplacement);
                                 }
                                 else
@@ -632,7 +633,7 @@ namespace peldaza
                                 // hold the token "hor" or "else", which is used as the split point below.
                                 mstring = mstring.Replace("{", "");
                                 mstring = mstring.Replace("if", "");
-                                mstring = mstring.Replace("jy", "");
+                                mstring = Regex.Replace(mstring, @"(?<!\S)jy(?!\S)", "");
                                 mstring = mstring.Replace("hor", "");
                                 mstring = mstring.Replace("}", "");
                                 mstring = mstring.Replace(truestatement, "");
@@ -1341,8 +1342,8 @@ namespace peldaza
 
                                 x = functionrun2;
                                 mstring = mstring.Replace(":", "");
-                                mstring = mstring.Replace("updatefunction", "");
-                                mstring = mstring.Replace("nvrUp", "");
+                                mstring = mstring.Replace("updated", "");
+                                mstring = mstring.Replace("nvpUrq", "");
                                 mstring = mstring.Replace("EMq", "");
                                 mstring = mstring.Replace(functionbody2, "");
                                 mstring = mstring.Replace(rightside2, "");
@@ -1446,6 +1447,7 @@ namespace peldaza
                                     my_l = 0;
                                     my_l = int.Parse(checkvariable( splitlinex[x + 1])); if (my_l > 9 || my_l < 0) { error = "glqI :- km~f  c`rtrUp  leI Ewog mu@l j~ nMbr (0 qoN 9) dI aumId"; return error; }
                                 }
+                                else { error = "glqI :- km~f  c`rtrUp  leI Ewog mu@l j~ nMbr (0 qoN 9) dI aumId"; return error; }
                                 x++;
                             }
                             catch
@@ -1701,31 +1703,31 @@ namespace peldaza
             mstring = mstring.Replace("bk", "ip@Cy");
             mstring = mstring.Replace("pencolor", "klmrMg");
             mstring = mstring.Replace("bgcolor", "ipCl`rMg");
-            mstring = mstring.Replace("setbrush", "burSrup");
+            mstring = mstring.Replace("setbrush", "burSrUp");
             mstring = mstring.Replace("drawtext", "E@Kr");
             mstring = mstring.Replace("function", "k`rj");
             mstring = mstring.Replace("updated", "nvpUrq");
-            mstring = mstring.Replace("end", "EMq");
+            mstring = sf.ReplaceWholeWord(mstring, "end", "EMq");
             mstring = mstring.Replace("var", "cl");
-            mstring = mstring.Replace("circle", "c@kr");
+            mstring = sf.ReplaceWholeWord(mstring, "circle", "c@kr");
             mstring = mstring.Replace("fillcircle", "mMfl");
-            mstring = mstring.Replace("rect", "E`ieq");
+            mstring = sf.ReplaceWholeWord(mstring, "rect", "E`ieq");
             mstring = mstring.Replace("fillrect", "cqurBuj");
-            mstring = mstring.Replace("rt", "s@jy");
+            mstring = sf.ReplaceWholeWord(mstring, "rt", "s@jy");
             mstring = mstring.Replace("if", "jy");
             mstring = mstring.Replace("lt", "K@by");
             mstring = mstring.Replace("repeat", "duhr`au");
             mstring = mstring.Replace("list", "sUcI");
-            mstring = mstring.Replace("pahada", "ph`v`");
-            mstring = mstring.Replace("chart", "c`rt");
-            mstring = mstring.Replace("chartseries", "ch`rtlvi");
-            mstring = mstring.Replace("charttype", "ch`rtrup");
-            mstring = mstring.Replace("removechart", "nv`nch`rt");
+            mstring = mstring.Replace("pahada", "ph`V`");
+            mstring = sf.ReplaceWholeWord(mstring, "chart", "c`rt");
+            mstring = mstring.Replace("chartseries", "c`rtlVI");
+            mstring = mstring.Replace("charttype", "c`rtrUp");
+            mstring = mstring.Replace("removechart", "nvc`rt");
             mstring = mstring.Replace("fillpie", "p`eIrUp");
             mstring = mstring.Replace("drawpie", "p`eI");
             mstring = mstring.Replace("drawimage", "qsvIr");
             mstring = mstring.Replace("center", "kyNdr");
-            mstring = mstring.Replace("top", "iSKr");
+            mstring = mstring.Replace("top", "isKr");
             mstring = mstring.Replace("bottom", "Q@ly");
             mstring = mstring.Replace("left", "SurUE`q");
             mstring = mstring.Replace("right", "Kqm");

@@ -4,7 +4,7 @@ namespace peldaza
 {
     /// <summary>
     /// Splits an expression into tokens: numbers, names, the operators of two characters (<=, >=,
-    /// :=) and single characters. Whitespace between tokens is skipped.
+    /// :=, ==) and single characters. Whitespace between tokens is skipped.
     /// </summary>
     public class Scanner
     {
@@ -38,7 +38,7 @@ namespace peldaza
                 {
                     while (i < input.Length && (char.IsLetterOrDigit(input[i]) || input[i] == '_')) i++;
                 }
-                else if ((c == '<' || c == '>' || c == ':') && i + 1 < input.Length && input[i + 1] == '=')
+                else if ((c == '<' || c == '>' || c == ':' || c == '=') && i + 1 < input.Length && input[i + 1] == '=')
                 {
                     i += 2;
                 }

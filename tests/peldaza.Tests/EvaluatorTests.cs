@@ -75,9 +75,13 @@ namespace peldaza.Tests
 
             Assert.Equal("fd 50", gr.drawgraphics("if { 5 > 3 } fd 50 hor rt 90").Trim());
             Assert.Equal("rt 90", gr.drawgraphics("if { 5 < 3 } fd 50 hor rt 90").Trim());
+            Assert.Equal("fd 50", gr.drawgraphics("if { 5 == 5 } fd 50").Trim());
+            Assert.Equal("E@gy 50 s@jy 90", gr.drawgraphics("jy { 5 > 3 } E@gy 50 s@jy 90").Trim());
 
             string loop = Regex.Replace(gr.drawgraphics("while { 18 > 12 } fd 10").Trim(), " +", " ");
             Assert.Equal(string.Join(" ", Enumerable.Repeat("fd 10", 6)), loop);
+            loop = Regex.Replace(gr.drawgraphics("while { x > 58 } fd x").Trim(), " +", " ");
+            Assert.Equal("fd 60 fd 60", loop);
 
             Assert.Equal("shI", gr.drawgraphics("show 5 > 3"));
             Assert.Equal("glq", gr.drawgraphics("show 5 < 3"));

@@ -153,6 +153,8 @@ namespace peldaza.Tests
                 ui.Enter("sq");
                 Assert.Equal(s.Y - 80, ui.Turtle.Y, 1);
                 Assert.Contains("E@gy 80", ui.Enter("show sq"));
+                ui.Enter("updated sq : fillcircle 20 fillrect 10 10 chart EMq");
+                Assert.Contains("mMfl 20 cqurBuj 10 10 c`rt", ui.Enter("show sq"));
             }
         }
 

@@ -53,6 +53,7 @@ namespace peldaza.Tests
             gr.drawgraphics("function sq : fd 50 EMq");
             gr.drawgraphics("function s : rt 90 EMq");
             Assert.Equal("rt 90", gr.drawgraphics("s").Trim());
+            Assert.Equal("", gr.drawgraphics("updated s : fd 9 EMq").Trim());
 
             gr.drawgraphics("var ab");
             gr.drawgraphics("var a");
