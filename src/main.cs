@@ -89,7 +89,8 @@ namespace peldaza
 		public void drawturtles(float xstart, float ystart, float myangle)
 		{
 		// A fresh bitmap is created on every call, so the previous marker is discarded rather than
-		// drawn over.
+		// drawn over, and the old one is released.
+		if (turtle != null) turtle.Dispose();
 		turtle = new Bitmap(1000, 800);
 			
 					start_xt = xstart;
@@ -271,7 +272,8 @@ namespace peldaza
                 result = exc.Message;
             }
 
-            if (result == null)
+            // A message stands for a value of another type only as that type's default.
+            if (result == null || (result is string && !(result is T)))
                 return default(T);
 
             return (T)result;
@@ -341,6 +343,7 @@ namespace peldaza
         /// </summary> 
         public DynamicFunction(string name, ParseNode node, Variables args, int minParameters=0,int maxParameters=0)
         {
+            Name = name;
             Node = node;
             Arguments = args;
             MinParameters = minParameters;

@@ -54,6 +54,7 @@ namespace peldaza.Tests
         {
             Assert.Equal(14.0, Expression.Eval(" 2 + 3 * 4"));
             Assert.IsType<string>(Expression.Eval(" ( 2"));
+            Assert.Equal(0.0, Expression.Eval<double>(" ( 2"));
         }
 
         [Fact]
