@@ -35,10 +35,8 @@ namespace peldaza
 
             if (ListDict.ContainsKey(listname.Trim()))
             {
-                // Lists are capped at 500 items; this lookup uses the untrimmed name, so a name
-                // with surrounding spaces passes the check above and then throws
-                // KeyNotFoundException here.
-                if (ListDict[listname].Count < 500)
+                // Lists are capped at 500 items.
+                if (ListDict[listname.Trim()].Count < 500)
                 {
                     checklistlimit1 = true;
                 }
@@ -360,9 +358,8 @@ namespace peldaza
             {
                 result = "double";
             }
-            // Checked last, so any short input ends up "string" even if it parsed as int or
-            // double; for example "42" yields "string", while a 40-digit number yields "double".
-            if (input.Length < test)
+            // Only a short input that parsed as neither int nor double is a "string".
+            if (result == "" && input.Length < test)
             {
                 result = "string";
             }
@@ -407,19 +404,16 @@ namespace peldaza
             bool verify = false;
             if (manmadejustvariables.Contains(function_name))
             {
-                index = manmadevariables.FindIndex(x => x.StartsWith(function_name));
+                index = manmadevariables.FindIndex(x => x == function_name);
                 var data = manmadevariables.ElementAt(index + 1);
             }
-            // The source name is checked against all slots, not just names, so a value equal to
-            // the name also counts.
-            if (manmadevariables.Contains(function_name2))
+            if (manmadejustvariables.Contains(function_name2))
             {
-                index2 = manmadevariables.FindIndex(x => x.StartsWith(function_name2));
+                index2 = manmadevariables.FindIndex(x => x == function_name2);
                 function_name2data = manmadevariables.ElementAt(index2 + 1);
             }
-            // If the target name is absent, index is still -2 and the write goes to slot -1, which
-            // throws ArgumentOutOfRangeException.
-            if (index2 != -2)
+            // Nothing is written unless both names are variables.
+            if (index != -2 && index2 != -2)
             {
                 manmadevariables[index+1] = function_name2data;
             }
