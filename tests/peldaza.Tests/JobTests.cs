@@ -316,6 +316,17 @@ namespace peldaza.Tests
                 Assert.Equal(ImageLayout.Tile, ui.Panel.BackgroundImageLayout);
                 ui.Call("centerToolStripMenuItem_Click", null, EventArgs.Empty);
                 Assert.Equal(ImageLayout.Center, ui.Panel.BackgroundImageLayout);
+
+                Timer cancel = new Timer { Interval = 500 };
+                cancel.Tick += (s, e) =>
+                {
+                    cancel.Stop();
+                    foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f != ui.Form).ToList())
+                        dialog.DialogResult = DialogResult.Cancel;
+                };
+                cancel.Start();
+                ui.Call("saveImageToolStripMenuItem_Click", null, EventArgs.Empty);
+                Assert.Equal(Color.Black.ToArgb(), ui.Get<Pen>("myPen").Color.ToArgb());
             }
         }
 
