@@ -588,8 +588,8 @@ namespace peldaza
 
 
                                 // Tokens between "{" and "}" form the condition, kept both raw and
-                                // with variables substituted. Everything after "}" is the body,
-                                // including any else part.
+                                // with variables substituted. Everything after "}" is the body as
+                                // typed, including any else part, so that it is found in mstring.
                                 for (int i = x + 2; i < splitlinex.Count(); i++)
                                 {
                                     conditionstatement = splitlinex[i];
@@ -602,7 +602,7 @@ namespace peldaza
 
                                     if (i > closebracketposition && conditionstatement != "")
                                     {
-                                        newelsestatement = newelsestatement + " " + checkvariable(conditionstatement);
+                                        newelsestatement = newelsestatement + " " + conditionstatement;
                                     }
                                     currentposition = Array.IndexOf(splitlinex, "}");
 

@@ -77,6 +77,7 @@ namespace peldaza.Tests
             Assert.Equal("fd 50", gr.drawgraphics("if { 5 > 3 } fd 50 hor rt 90").Trim());
             Assert.Equal("rt 90", gr.drawgraphics("if { 5 < 3 } fd 50 hor rt 90").Trim());
             Assert.Equal("fd 50", gr.drawgraphics("if { 5 == 5 } fd 50").Trim());
+            Assert.Equal("rt 60", gr.drawgraphics("if { x < 3 } fd x hor rt x").Trim());
             Assert.Equal("E@gy 50 s@jy 90", gr.drawgraphics("jy { 5 > 3 } E@gy 50 s@jy 90").Trim());
 
             string loop = Regex.Replace(gr.drawgraphics("while { 18 > 12 } fd 10").Trim(), " +", " ");
