@@ -427,14 +427,14 @@ namespace peldaza
 
                                     if (i > closebracketposition && rightofwhile != "")
                                     {
-                                        everythingwithin_while = everythingwithin_while + " " + checkvariable(rightofwhile);
+                                        everythingwithin_while = everythingwithin_while + " " + rightofwhile;
                                     }
                                     currentposition = Array.IndexOf(splitlinex, "}");
                                 }
 
                                 // Only graphics commands may repeat. Any body containing show,
                                 // var, an arithmetic or assignment symbol is rejected. These are
-                                // substring checks, so a value or name that merely contains "var"
+                                // substring checks, so a name that merely contains "var"
                                 // or "-" also fails.
                                 if (everythingwithin_while.Contains("show") ||
                                     everythingwithin_while.Contains("var") ||
@@ -453,7 +453,7 @@ namespace peldaza
                                 // Resuming the scan at "}" means the body tokens after it are
                                 // still checked one by one by the outer loop.
                                 x = closebracketposition;
-                                whilereplacement = string.Concat(splitlinex.Skip(closebracketposition + 1).Where(s => s != "").Select(s => " " + s));
+                                whilereplacement = everythingwithin_while;
 
                                 // These removals strip the keyword, the braces, the substituted
                                 // condition and the raw condition text from mstring. They are
