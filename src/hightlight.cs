@@ -13,35 +13,35 @@ namespace peldaza
         {
             this.ClearHighlight();
             int start = 0;
-            RichTextBoxFinds none = RichTextBoxFinds.None;
+            RichTextBoxFinds options = RichTextBoxFinds.None;
             if (ismatchCase & ismatchWholeWord)
             {
-                none = RichTextBoxFinds.WholeWord | RichTextBoxFinds.MatchCase;
+                options = RichTextBoxFinds.WholeWord | RichTextBoxFinds.MatchCase;
             }
             else if (ismatchCase)
             {
-                none = RichTextBoxFinds.MatchCase;
+                options = RichTextBoxFinds.MatchCase;
             }
             else if (ismatchWholeWord)
             {
-                none = RichTextBoxFinds.WholeWord;
+                options = RichTextBoxFinds.WholeWord;
             }
             else
             {
-                none = RichTextBoxFinds.None;
+                options = RichTextBoxFinds.None;
             }
-            bool flag = false;
+            bool found = false;
 
 
             // Find selects each match it returns, so the colour applies to that text; restarting
             // at index + 1 lets overlapping matches be found, and the loop ends when Find returns
             // -1.
-            for (int index = -1; (index = this.Find(findWhat, start, none)) > -1; start = index + 1)
+            for (int index = -1; (index = this.Find(findWhat, start, options)) > -1; start = index + 1)
             {
-                flag = true;
+                found = true;
                 base.SelectionBackColor = highlightColor;
             }
-            return flag;
+            return found;
         }
 
         private void ClearHighlight()
