@@ -36,16 +36,16 @@ namespace peldaza
             this.menuStrip1 = new System.Windows.Forms.MenuStrip();
             this.fileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator7 = new System.Windows.Forms.ToolStripSeparator();
-            this.ghgToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.choosePictureToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.backgroundImageToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.backgroundSizeModeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.strechToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.stretchToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.repeatToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.centerToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.saveCodeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.loadCodeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.saveImageToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.hidePanelToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.closeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStrip1 = new System.Windows.Forms.ToolStrip();
             this.toolStripButton1 = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
@@ -63,10 +63,10 @@ namespace peldaza
             this.toolStripButton4 = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator5 = new System.Windows.Forms.ToolStripSeparator();
             this.toolStripSplitButton1 = new System.Windows.Forms.ToolStripSplitButton();
-            this.activatePencilToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.deactivatePencilToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.noPencilToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.joinedLinesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.regularToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.eraserToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.curveToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.splitContainer3 = new System.Windows.Forms.SplitContainer();
             this.panel2 = new System.Windows.Forms.Panel();
             this.chart1 = new System.Windows.Forms.DataVisualization.Charting.Chart();
@@ -111,13 +111,13 @@ namespace peldaza
             // 
             this.fileToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.toolStripSeparator7,
-            this.ghgToolStripMenuItem,
+            this.choosePictureToolStripMenuItem,
             this.backgroundImageToolStripMenuItem,
             this.backgroundSizeModeToolStripMenuItem,
             this.saveCodeToolStripMenuItem,
             this.loadCodeToolStripMenuItem,
             this.saveImageToolStripMenuItem,
-            this.hidePanelToolStripMenuItem});
+            this.closeToolStripMenuItem});
             this.fileToolStripMenuItem.Font = new System.Drawing.Font("Arial Unicode MS", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.fileToolStripMenuItem.Name = "fileToolStripMenuItem";
             this.fileToolStripMenuItem.Size = new System.Drawing.Size(89, 25);
@@ -128,12 +128,12 @@ namespace peldaza
             this.toolStripSeparator7.Name = "toolStripSeparator7";
             this.toolStripSeparator7.Size = new System.Drawing.Size(208, 6);
             // 
-            // ghgToolStripMenuItem
+            // choosePictureToolStripMenuItem
             // 
-            this.ghgToolStripMenuItem.Name = "ghgToolStripMenuItem";
-            this.ghgToolStripMenuItem.Size = new System.Drawing.Size(211, 26);
-            this.ghgToolStripMenuItem.Text = "ਚਿੱਤਰ ਚੁਣੋ";
-            this.ghgToolStripMenuItem.Click += new System.EventHandler(this.ghgToolStripMenuItem_Click);
+            this.choosePictureToolStripMenuItem.Name = "choosePictureToolStripMenuItem";
+            this.choosePictureToolStripMenuItem.Size = new System.Drawing.Size(211, 26);
+            this.choosePictureToolStripMenuItem.Text = "ਚਿੱਤਰ ਚੁਣੋ";
+            this.choosePictureToolStripMenuItem.Click += new System.EventHandler(this.choosePictureToolStripMenuItem_Click);
             // 
             // backgroundImageToolStripMenuItem
             // 
@@ -145,7 +145,7 @@ namespace peldaza
             // backgroundSizeModeToolStripMenuItem
             // 
             this.backgroundSizeModeToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.strechToolStripMenuItem,
+            this.stretchToolStripMenuItem,
             this.repeatToolStripMenuItem,
             this.centerToolStripMenuItem});
             this.backgroundSizeModeToolStripMenuItem.Name = "backgroundSizeModeToolStripMenuItem";
@@ -153,12 +153,12 @@ namespace peldaza
             this.backgroundSizeModeToolStripMenuItem.Text = "ਬੈਕਗਰਾਉਂਡ ਮੋਡ ਬਦਲੋ";
             this.backgroundSizeModeToolStripMenuItem.Click += new System.EventHandler(this.backgroundSizeModeToolStripMenuItem_Click);
             // 
-            // strechToolStripMenuItem
+            // stretchToolStripMenuItem
             // 
-            this.strechToolStripMenuItem.Name = "strechToolStripMenuItem";
-            this.strechToolStripMenuItem.Size = new System.Drawing.Size(123, 26);
-            this.strechToolStripMenuItem.Text = "ਖਿੱਚਿਆ";
-            this.strechToolStripMenuItem.Click += new System.EventHandler(this.strechToolStripMenuItem_Click);
+            this.stretchToolStripMenuItem.Name = "stretchToolStripMenuItem";
+            this.stretchToolStripMenuItem.Size = new System.Drawing.Size(123, 26);
+            this.stretchToolStripMenuItem.Text = "ਖਿੱਚਿਆ";
+            this.stretchToolStripMenuItem.Click += new System.EventHandler(this.stretchToolStripMenuItem_Click);
             // 
             // repeatToolStripMenuItem
             // 
@@ -195,12 +195,12 @@ namespace peldaza
             this.saveImageToolStripMenuItem.Text = "ਆਉਟਪੁੱਟ ਸੇਵ ਕਰੋ";
             this.saveImageToolStripMenuItem.Click += new System.EventHandler(this.saveImageToolStripMenuItem_Click);
             // 
-            // hidePanelToolStripMenuItem
+            // closeToolStripMenuItem
             // 
-            this.hidePanelToolStripMenuItem.Name = "hidePanelToolStripMenuItem";
-            this.hidePanelToolStripMenuItem.Size = new System.Drawing.Size(211, 26);
-            this.hidePanelToolStripMenuItem.Text = "ਫੇਰ ਮਿਲਾਂਗੇ";
-            this.hidePanelToolStripMenuItem.Click += new System.EventHandler(this.hidePanelToolStripMenuItem_Click);
+            this.closeToolStripMenuItem.Name = "closeToolStripMenuItem";
+            this.closeToolStripMenuItem.Size = new System.Drawing.Size(211, 26);
+            this.closeToolStripMenuItem.Text = "ਫੇਰ ਮਿਲਾਂਗੇ";
+            this.closeToolStripMenuItem.Click += new System.EventHandler(this.closeToolStripMenuItem_Click);
             // 
             // toolStrip1
             // 
@@ -342,10 +342,10 @@ namespace peldaza
             // 
             this.toolStripSplitButton1.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.toolStripSplitButton1.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.activatePencilToolStripMenuItem,
-            this.deactivatePencilToolStripMenuItem,
+            this.noPencilToolStripMenuItem,
+            this.joinedLinesToolStripMenuItem,
             this.regularToolStripMenuItem,
-            this.eraserToolStripMenuItem});
+            this.curveToolStripMenuItem});
             this.toolStripSplitButton1.Font = new System.Drawing.Font("Arial Unicode MS", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.toolStripSplitButton1.Image = ((System.Drawing.Image)(resources.GetObject("toolStripSplitButton1.Image")));
             this.toolStripSplitButton1.ImageTransparentColor = System.Drawing.Color.Magenta;
@@ -354,19 +354,19 @@ namespace peldaza
             this.toolStripSplitButton1.Text = "ਕਲਮ  ਮੋਡ";
             this.toolStripSplitButton1.ButtonClick += new System.EventHandler(this.toolStripSplitButton1_ButtonClick);
             // 
-            // activatePencilToolStripMenuItem
+            // noPencilToolStripMenuItem
             // 
-            this.activatePencilToolStripMenuItem.Name = "activatePencilToolStripMenuItem";
-            this.activatePencilToolStripMenuItem.Size = new System.Drawing.Size(130, 26);
-            this.activatePencilToolStripMenuItem.Text = "ਕੋਈ ਨਹੀਂ";
-            this.activatePencilToolStripMenuItem.Click += new System.EventHandler(this.activatePencilToolStripMenuItem_Click);
+            this.noPencilToolStripMenuItem.Name = "noPencilToolStripMenuItem";
+            this.noPencilToolStripMenuItem.Size = new System.Drawing.Size(130, 26);
+            this.noPencilToolStripMenuItem.Text = "ਕੋਈ ਨਹੀਂ";
+            this.noPencilToolStripMenuItem.Click += new System.EventHandler(this.noPencilToolStripMenuItem_Click);
             // 
-            // deactivatePencilToolStripMenuItem
+            // joinedLinesToolStripMenuItem
             // 
-            this.deactivatePencilToolStripMenuItem.Name = "deactivatePencilToolStripMenuItem";
-            this.deactivatePencilToolStripMenuItem.Size = new System.Drawing.Size(130, 26);
-            this.deactivatePencilToolStripMenuItem.Text = "ਜੁਡ਼ਿਆ";
-            this.deactivatePencilToolStripMenuItem.Click += new System.EventHandler(this.deactivatePencilToolStripMenuItem_Click);
+            this.joinedLinesToolStripMenuItem.Name = "joinedLinesToolStripMenuItem";
+            this.joinedLinesToolStripMenuItem.Size = new System.Drawing.Size(130, 26);
+            this.joinedLinesToolStripMenuItem.Text = "ਜੁਡ਼ਿਆ";
+            this.joinedLinesToolStripMenuItem.Click += new System.EventHandler(this.joinedLinesToolStripMenuItem_Click);
             // 
             // regularToolStripMenuItem
             // 
@@ -375,12 +375,12 @@ namespace peldaza
             this.regularToolStripMenuItem.Text = "ਆਮ";
             this.regularToolStripMenuItem.Click += new System.EventHandler(this.regularToolStripMenuItem_Click);
             // 
-            // eraserToolStripMenuItem
+            // curveToolStripMenuItem
             // 
-            this.eraserToolStripMenuItem.Name = "eraserToolStripMenuItem";
-            this.eraserToolStripMenuItem.Size = new System.Drawing.Size(130, 26);
-            this.eraserToolStripMenuItem.Text = "ਕਰਵਡ";
-            this.eraserToolStripMenuItem.Click += new System.EventHandler(this.eraserToolStripMenuItem_Click);
+            this.curveToolStripMenuItem.Name = "curveToolStripMenuItem";
+            this.curveToolStripMenuItem.Size = new System.Drawing.Size(130, 26);
+            this.curveToolStripMenuItem.Text = "ਕਰਵਡ";
+            this.curveToolStripMenuItem.Click += new System.EventHandler(this.curveToolStripMenuItem_Click);
             // 
             // splitContainer3
             // 
@@ -625,7 +625,7 @@ namespace peldaza
         private System.Windows.Forms.ToolStripMenuItem maximumToolStripMenuItem;
         private System.Windows.Forms.SaveFileDialog saveFileDialog1;
         private System.Windows.Forms.ToolStripMenuItem saveImageToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem hidePanelToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem closeToolStripMenuItem;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator4;
         private System.Windows.Forms.RichTextBox richTextBox1;
         private System.Windows.Forms.Timer timer1;
@@ -633,20 +633,20 @@ namespace peldaza
         private System.Windows.Forms.FontDialog fontDialog1;
         private System.Windows.Forms.ToolStripMenuItem backgroundImageToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem backgroundSizeModeToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem strechToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem stretchToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem repeatToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem centerToolStripMenuItem;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator5;
         private System.Windows.Forms.ToolStripSplitButton toolStripSplitButton1;
-        private System.Windows.Forms.ToolStripMenuItem activatePencilToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem deactivatePencilToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem noPencilToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem joinedLinesToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem regularToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem eraserToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem curveToolStripMenuItem;
         private System.Windows.Forms.ListBox listBox1;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator7;
         private System.Windows.Forms.ToolStripMenuItem saveCodeToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem loadCodeToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem ghgToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem choosePictureToolStripMenuItem;
         private System.Windows.Forms.DataVisualization.Charting.Chart chart1;
     }
 }

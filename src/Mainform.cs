@@ -478,7 +478,7 @@ namespace peldaza
         }
       
 
-        private void hidePanelToolStripMenuItem_Click(object sender, EventArgs e)
+        private void closeToolStripMenuItem_Click(object sender, EventArgs e)
         {
             Close();
         }
@@ -1083,7 +1083,7 @@ namespace peldaza
             }
         }
 
-        private void strechToolStripMenuItem_Click(object sender, EventArgs e)
+        private void stretchToolStripMenuItem_Click(object sender, EventArgs e)
         {
             panel2.BackgroundImageLayout = ImageLayout.Stretch;
         }
@@ -1164,16 +1164,12 @@ namespace peldaza
 
         }
 
-        /// <summary>
-        /// The menu item names and the modes they set do not match. Here the "activate" item turns
-        /// freehand drawing off.
-        /// </summary>
-        private void activatePencilToolStripMenuItem_Click(object sender, EventArgs e)
+        private void noPencilToolStripMenuItem_Click(object sender, EventArgs e)
         {
             pencilmode = "None";
         }
 
-        private void deactivatePencilToolStripMenuItem_Click(object sender, EventArgs e)
+        private void joinedLinesToolStripMenuItem_Click(object sender, EventArgs e)
         {
             pencilmode = "Line";
         }
@@ -1183,9 +1179,9 @@ namespace peldaza
             pencilmode = "Regular";
         }
 
-        private void eraserToolStripMenuItem_Click(object sender, EventArgs e)
+        private void curveToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            pencilmode = "Rectangle"; 
+            pencilmode = "Curve"; 
 
         }
 
@@ -1214,13 +1210,13 @@ namespace peldaza
 
         private void rectangleToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            pencilmode = "Rectangle"; 
+            pencilmode = "Curve"; 
         }
 
        
        
         /// <summary>
-        /// Clicks fill a ring of four control points. When the fourth is placed in "Rectangle"
+        /// Clicks fill a ring of four control points. When the fourth is placed in "Curve"
         /// mode, a Bezier curve is drawn through them. The next click starts again at index 0.
         /// </summary>
         private void panel2_MouseClick(object sender, MouseEventArgs e)
@@ -1233,7 +1229,7 @@ namespace peldaza
             Points[NextPoint].Y = e.Y;
             NextPoint += 1;
             panel2.Invalidate();
-            if (pencilmode == "Rectangle")
+            if (pencilmode == "Curve")
             {
             using (Graphics g = Graphics.FromImage(canvasbitmap))
             {
@@ -1483,7 +1479,7 @@ namespace peldaza
             }
         }
 
-        private void ghgToolStripMenuItem_Click(object sender, EventArgs e)
+        private void choosePictureToolStripMenuItem_Click(object sender, EventArgs e)
         {
 
             try

@@ -286,15 +286,15 @@ namespace peldaza.Tests
                 Assert.True(ui.Count(Black, 124, 174, 3, 3) > 0);
                 Assert.Equal(0, ui.Count(Black, 148, 149, 5, 3));
 
-                ui.Call("deactivatePencilToolStripMenuItem_Click", null, EventArgs.Empty);
+                ui.Call("joinedLinesToolStripMenuItem_Click", null, EventArgs.Empty);
                 drag(100, 250, 150, 300, 200, 250);
                 Assert.True(ui.Count(Black, 148, 249, 5, 3) > 0);
 
-                ui.Call("activatePencilToolStripMenuItem_Click", null, EventArgs.Empty);
+                ui.Call("noPencilToolStripMenuItem_Click", null, EventArgs.Empty);
                 drag(300, 50, 350, 100, 400, 50);
                 Assert.Equal(0, ui.Count(Black, 290, 40, 120, 70));
 
-                ui.Call("eraserToolStripMenuItem_Click", null, EventArgs.Empty);
+                ui.Call("curveToolStripMenuItem_Click", null, EventArgs.Empty);
                 int[] xs = { 500, 550, 600, 650 }, ys = { 300, 200, 200, 300 };
                 for (int i = 0; i < 4; i++)
                 {
@@ -310,7 +310,7 @@ namespace peldaza.Tests
         {
             using (Ui ui = new Ui())
             {
-                ui.Call("strechToolStripMenuItem_Click", null, EventArgs.Empty);
+                ui.Call("stretchToolStripMenuItem_Click", null, EventArgs.Empty);
                 Assert.Equal(ImageLayout.Stretch, ui.Panel.BackgroundImageLayout);
                 ui.Call("repeatToolStripMenuItem_Click", null, EventArgs.Empty);
                 Assert.Equal(ImageLayout.Tile, ui.Panel.BackgroundImageLayout);
