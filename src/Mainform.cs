@@ -19,18 +19,16 @@ namespace peldaza
         int NextPoint = 0;
         int posX;
         int posY;
-        int w_idth;
-        int h_eight;
         private PointF[] Points = new PointF[4];
-        public delegate void myDelegate(String aString);
-        public delegate void myDelegatechangechart(string aimg, string width);
+        public delegate void myDelegate(String text);
+        public delegate void myDelegatechangechart(string series, string value);
         public delegate void myDelegatechart();
         public delegate void myDelegatecharttype(double chartnumber);
-        public delegate void myDelegatef(float aString);
-        public delegate void myDelegateimage(string aimg, int width, int height);
+        public delegate void myDelegatef(float size);
+        public delegate void myDelegateimage(string path, int width, int height);
         public delegate void myDelegatepie(float a, float b, float c, float d);
-        public delegate void myDelegaterect(float aimg, float width);
-        public delegate void myDelegatex(Color aString);
+        public delegate void myDelegaterect(float width, float height);
+        public delegate void myDelegatex(Color color);
 
         public string error;
 
@@ -214,9 +212,6 @@ namespace peldaza
             // Palette clicks change only the panel background. They do not change the pen colour.
             MakeColorPalette(splitContainer4.Panel2, 1, 0, Color_Click);
 
-            
-            string[] Countries = new[] { "Cats", "Dogs" };
-            int[] GoldMedals = new[] { 1, 2};
             chart1.ChartAreas[0].AxisX.TitleFont = new Font("anmollipi", 16);
             chart1.ChartAreas[0].AxisY.TitleFont = new Font("anmollipi", 16);
         }
@@ -871,7 +866,6 @@ namespace peldaza
         void fd(float m_length)
         {
             float leftover = 0;
-            leftover = 0;
             double THETA = (Math.PI * my_angle) / 180;
             int measure = 0;
 
@@ -1070,8 +1064,6 @@ namespace peldaza
                 sfd1.Filter = "Bitmap Image (.bmp)|*.bmp|Gif Image (.gif)|*.gif|JPEG Image (.jpeg)|*.jpeg|Png Image (.png)|*.png|Jpg Image (.jpg)|*.jpg|Wmf Image (.wmf)|*.wmf";
                 sfd1.ShowDialog();
                 string path = sfd1.FileName;
-                int my_width = panel2.Size.Width;
-                int my_height = panel2.Size.Height;
                 if (path != "")
                 {
                     panel2.BackgroundImage = Image.FromFile(path);
@@ -1110,11 +1102,10 @@ namespace peldaza
                 current = e.Location;
                 using (Graphics g = Graphics.FromImage(canvasbitmap))
                 {
-                    Pen myPen1 = myPen;
                    // This sets round caps on the shared turtle pen, not on a copy, so later
                    // commands use round caps too.
-                   myPen1.SetLineCap(System.Drawing.Drawing2D.LineCap.Round, System.Drawing.Drawing2D.LineCap.Round, System.Drawing.Drawing2D.DashCap.Round);
-                    g.DrawLine(myPen1, old, current);
+                   myPen.SetLineCap(System.Drawing.Drawing2D.LineCap.Round, System.Drawing.Drawing2D.LineCap.Round, System.Drawing.Drawing2D.DashCap.Round);
+                    g.DrawLine(myPen, old, current);
                     old = current;
                     panel2.Invalidate();
                 }
@@ -1127,11 +1118,9 @@ namespace peldaza
                     current = e.Location;
                     using (Graphics g = Graphics.FromImage(canvasbitmap))
                     {
-                        
-                        Pen myPen1 = myPen;
-                        myPen1.SetLineCap(System.Drawing.Drawing2D.LineCap.Round, System.Drawing.Drawing2D.LineCap.Round, System.Drawing.Drawing2D.DashCap.Round);
+                        myPen.SetLineCap(System.Drawing.Drawing2D.LineCap.Round, System.Drawing.Drawing2D.LineCap.Round, System.Drawing.Drawing2D.DashCap.Round);
 
-                        g.DrawLine(myPen1, posX, posY, e.X, e.Y);
+                        g.DrawLine(myPen, posX, posY, e.X, e.Y);
                         old = current;
                         panel2.Invalidate();
                     }
@@ -1260,7 +1249,6 @@ namespace peldaza
         void bk(float m_length,bool pl)
         {
             float leftover = 0;
-            leftover = 0;
             double THETA = (Math.PI * my_angle) / 180;
             int measure = 0;
 
@@ -1393,8 +1381,6 @@ namespace peldaza
                 sfd1.Filter = "Peldaza Files (.peldaza)|*.peldaza";
                 sfd1.ShowDialog();
                 string path = sfd1.FileName;
-                int my_width = panel2.Size.Width;
-                int my_height = panel2.Size.Height;
                 if (path != "")
                 {
                     var contents = string.Empty;
@@ -1463,8 +1449,6 @@ namespace peldaza
                 sfd1.Filter = "Bitmap Image (.bmp)|*.bmp|Gif Image (.gif)|*.gif|JPEG Image (.jpeg)|*.jpeg|Png Image (.png)|*.png|Jpg Image (.jpg)|*.jpg|Wmf Image (.wmf)|*.wmf";
                 sfd1.ShowDialog();
                 string path = sfd1.FileName;
-                int my_width = panel2.Size.Width;
-                int my_height = panel2.Size.Height;
                 // The chosen picture is used by the draw-image command. Setting filepath makes the
                 // next command mark the picture command with "yes".
                 if (path != "")
@@ -1489,8 +1473,6 @@ namespace peldaza
                 sfd1.Filter = "Bitmap Image (.bmp)|*.bmp|Gif Image (.gif)|*.gif|JPEG Image (.jpeg)|*.jpeg|Png Image (.png)|*.png|Jpg Image (.jpg)|*.jpg|Wmf Image (.wmf)|*.wmf";
                 sfd1.ShowDialog();
                 string path = sfd1.FileName;
-                int my_width = panel2.Size.Width;
-                int my_height = panel2.Size.Height;
                 if (path != "")
                 {
                     mainimage = Image.FromFile(path);
@@ -1562,7 +1544,7 @@ namespace peldaza
         /// skipping the token at x + 2, and runs up to the ")" that balances this repeat. Every
         /// repeat keyword needs one ")".
         /// </summary>
-        private void repeat5(int x)
+        private void repeatblock(int x)
         {
             int i = 0;
             int count = 0;
@@ -1570,18 +1552,15 @@ namespace peldaza
             int repeat = int.Parse(splitlinex[x + 1]);
             string repeatwhat = "";
             string backofrepeat = "";
-            string jj = "";
-            i = 0;
-            count = 0;
-            jj = "";
+            string token = "";
             for (int j = x; j < length; j++)
             {
-                jj = splitlinex[j];
-                if (jj.Trim() == "repeat" || jj.Trim() == "duhr`au")
+                token = splitlinex[j];
+                if (token.Trim() == "repeat" || token.Trim() == "duhr`au")
                 {
                     i++;
                 }
-                if (jj.Trim() == ")")
+                if (token.Trim() == ")")
                 {
                     count++;
                 }
@@ -1597,7 +1576,7 @@ namespace peldaza
                     }
 
                     // Tokens after the closing ")" are run once after the loop, because the caller
-                    // stops its own scan after repeat5 returns.
+                    // stops its own scan after repeatblock returns.
                     for (int l = j + 1; l < length; l++)
                     {
                         backofrepeat = backofrepeat + " " + splitlinex[l];
@@ -1823,7 +1802,7 @@ namespace peldaza
                 NewWidth = 50;
             }
             /// Calculated the new Height using the aspect ratio
-            float ratio = (float)Img.Width / (float)NewWidth;
+            float ratio = (float)Img.Width / NewWidth;
             /// Creates a new Bitmap in the correct size
             Bitmap NewImage = new Bitmap(NewWidth, (int)(Img.Height / ratio));
             Graphics g = Graphics.FromImage(NewImage);
@@ -1855,20 +1834,20 @@ namespace peldaza
                 splitlinex = mstring.Split(' ');
                 for (int i = 0; i < splitlinex.Count(); i++)
                 {
-                    string pp = splitlinex[i];
-                    if (pp == "")
+                    string word = splitlinex[i];
+                    if (word == "")
                     {
                         continue;
                     }
                     int intval = 0;
                     // Parsing stops at the first number in a command's place, or at the first
                     // unknown word. Everything after it is ignored without any message.
-                    if (Int32.TryParse(pp, out intval) || !systemfunctions.functionexists(pp))
+                    if (Int32.TryParse(word, out intval) || !systemfunctions.functionexists(word))
                     {
                         break;
                     }
 
-                    switch (pp)
+                    switch (word)
                     {
                         case "left":
                         case "SurUE`q":
@@ -1907,20 +1886,19 @@ namespace peldaza
                         case "pahada":
                         case "ph`V`":
                             
-                                float f, g;
-                                f = 0; g = 0;
-                                f = float.Parse(splitlinex[i + 1]);
-                                g = float.Parse(splitlinex[i + 2]);
+                                float table, upto;
+                                table = float.Parse(splitlinex[i + 1]);
+                                upto = float.Parse(splitlinex[i + 2]);
 
 
-                                // Shows the times table of f from 0 up to g - 1. Each row is
-                                // written on the UI thread.
-                                for (int e = 0;e < g;e++)
+                                // Shows the times table of table from 0 up to upto - 1. Each row
+                                // is written on the UI thread.
+                                for (int row = 0;row < upto;row++)
                                 {
                                     lock(_locker)
                                     {
                                         Thread.Sleep(1);
-                                        richTextBox1.Invoke(new myDelegaterect(drawtable),new object[] {f, e});
+                                        richTextBox1.Invoke(new myDelegaterect(drawtable),new object[] {table, row});
                                     }
                                 }
                                 i += 2;
@@ -2158,9 +2136,9 @@ namespace peldaza
                             break;
                         case "repeat":
                         case "duhr`au":
-                            // repeat5 runs the rest of the line itself, so the outer scan is ended
+                            // repeatblock runs the rest of the line itself, so the outer scan is ended
                             // here to avoid running it twice.
-                            repeat5(i);
+                            repeatblock(i);
                             i = splitlinex.Count();
                            
                             break;
