@@ -16,53 +16,53 @@ namespace peldaza
     {
         public bool checklist(string listname)
         {
-            bool checklistf = false;
+            bool exists = false;
 
             if (ListDict.ContainsKey(listname.Trim()))
             {
-                checklistf=true;
+                exists=true;
             }
             else
             {
-                checklistf=false;
+                exists=false;
             }
 
-            return checklistf;
+            return exists;
         }
         public bool checklistlimit(string listname)
         {
-            bool checklistlimit1 = false;
+            bool withinlimit = false;
 
             if (ListDict.ContainsKey(listname.Trim()))
             {
                 // Lists are capped at 500 items.
                 if (ListDict[listname.Trim()].Count < 500)
                 {
-                    checklistlimit1 = true;
+                    withinlimit = true;
                 }
             }
             else
             {
-                checklistlimit1 = false;
+                withinlimit = false;
             }
 
-            return checklistlimit1;
+            return withinlimit;
         }
         public bool checklistindex(string listname, int listindex)
         {
-            bool checklistindex1 = false;
+            bool validindex = false;
 
             // The index must be a position in the named list.
             if (listindex >= 0 && listindex < ListDict[listname].Count)
             {
-                checklistindex1 = true;
+                validindex = true;
             }
             else
             {
-                checklistindex1 = false;
+                validindex = false;
             }
 
-            return checklistindex1;
+            return validindex;
         }
         public void newlist(string listname)
         {
@@ -298,17 +298,17 @@ namespace peldaza
         //----------------- manmade variables collection reset --------------------------
         List<string> manmadevariables = new List<string> { "" };
         List<string> manmadejustvariables = new List<string> { "" };
-        public void addmanmadevariables(string function_name, string functiondata, string functiontype)
+        public void addmanmadevariables(string variable_name, string variabledata, string variabletype)
         {
-            function_name = function_name.Trim();
-            functiondata = functiondata.Trim();
-            manmadevariables.Add(function_name);
-            manmadevariables.Add(functiondata);
+            variable_name = variable_name.Trim();
+            variabledata = variabledata.Trim();
+            manmadevariables.Add(variable_name);
+            manmadevariables.Add(variabledata);
             // Each variable takes three slots: name, value, type; the value is always at name
             // index + 1.
-            manmadevariables.Add(functiontype);
+            manmadevariables.Add(variabletype);
             // Names are kept again here so existence checks never match a value or type string.
-            manmadejustvariables.Add(function_name);
+            manmadejustvariables.Add(variable_name);
         }
         public string getmanmadevariables(string key)
         {
@@ -321,21 +321,21 @@ namespace peldaza
             }
             return data;
         }
-        public bool checkmanmadevariablesx(string function_name,string calling)
+        public bool checkmanmadevariablesx(string variable_name,string calling)
         {
-            function_name = function_name.Trim();
+            variable_name = variable_name.Trim();
             bool rb = false;
-            if (manmadejustvariables.Contains(function_name))
+            if (manmadejustvariables.Contains(variable_name))
             {
                     rb = true;
             }
             return rb;
         }
-        public bool checkmanmadevariables(string function_name)
+        public bool checkmanmadevariables(string variable_name)
         {
-            function_name = function_name.Trim();
+            variable_name = variable_name.Trim();
             bool rb = false;
-            if (manmadejustvariables.Contains(function_name))
+            if (manmadejustvariables.Contains(variable_name))
             {
                 rb = true;
             }
@@ -346,7 +346,7 @@ namespace peldaza
         {
             string result = "";
             // Inputs of 30 characters or more that are not numeric get no type.
-            int test = 30; // this is max input text length return
+            int maxlength = 30;
             if (string.IsNullOrEmpty(input)) { return result; }
             int number;
             if (int.TryParse(input, out number))
@@ -359,28 +359,27 @@ namespace peldaza
                 result = "double";
             }
             // Only a short input that parsed as neither int nor double is a "string".
-            if (result == "" && input.Length < test)
+            if (result == "" && input.Length < maxlength)
             {
                 result = "string";
             }
             return result;
         }
-        public bool updatevariable(string function_name, string function_name2)
+        public bool updatevariable(string variable_name, string variabledata)
         {
-            function_name = function_name.Trim();
-            function_name2 = function_name2.Trim();
+            variable_name = variable_name.Trim();
+            variabledata = variabledata.Trim();
             int index = -2;
             bool verify = false;
-            if (manmadejustvariables.Contains(function_name))
+            if (manmadejustvariables.Contains(variable_name))
             {
-                index = manmadevariables.FindIndex(x => x == function_name);
-                var data = manmadevariables.ElementAt(index + 1);
+                index = manmadevariables.FindIndex(x => x == variable_name);
             }
             // Stays -2 only when the name is absent; then nothing is written and the call is a
             // no-op. The method always returns false.
             if (index != -2)
             {
-                manmadevariables[index + 1] = function_name2;
+                manmadevariables[index + 1] = variabledata;
             }
             return verify;
         }
@@ -394,28 +393,27 @@ namespace peldaza
             string ret = Regex.Replace(original, pattern, replacement, regexOptions);
             return ret;
         }
-        public bool exchangevariable(string function_name, string function_name2)
+        public bool exchangevariable(string variable_name, string variable_name2)
         {
-            string function_name2data = "y";
-            function_name = function_name.Trim();
-            function_name2 = function_name2.Trim();
+            string variable_name2data = "y";
+            variable_name = variable_name.Trim();
+            variable_name2 = variable_name2.Trim();
             int index = -2;
             int index2 = -2;
             bool verify = false;
-            if (manmadejustvariables.Contains(function_name))
+            if (manmadejustvariables.Contains(variable_name))
             {
-                index = manmadevariables.FindIndex(x => x == function_name);
-                var data = manmadevariables.ElementAt(index + 1);
+                index = manmadevariables.FindIndex(x => x == variable_name);
             }
-            if (manmadejustvariables.Contains(function_name2))
+            if (manmadejustvariables.Contains(variable_name2))
             {
-                index2 = manmadevariables.FindIndex(x => x == function_name2);
-                function_name2data = manmadevariables.ElementAt(index2 + 1);
+                index2 = manmadevariables.FindIndex(x => x == variable_name2);
+                variable_name2data = manmadevariables.ElementAt(index2 + 1);
             }
             // Nothing is written unless both names are variables.
             if (index != -2 && index2 != -2)
             {
-                manmadevariables[index+1] = function_name2data;
+                manmadevariables[index+1] = variable_name2data;
             }
             return verify;
         }
