@@ -158,8 +158,8 @@ namespace peldaza
                                     // Both width and height must lie in 1 to 500. Both angles on
                                     // the lines below must lie in 1 to 360, so zero is rejected
                                     // for every argument.
-                                    float a_floodfill = float.Parse(checkvariable(splitlinex[x + 1])); 
-                                    if (a_floodfill > 500 || a_floodfill <= 0) { error = "glqI : km~f p`eI leI wog coV`eI ( 1 qo 500 )"; return error; }
+                                    float piewidth = float.Parse(checkvariable(splitlinex[x + 1])); 
+                                    if (piewidth > 500 || piewidth <= 0) { error = "glqI : km~f p`eI leI wog coV`eI ( 1 qo 500 )"; return error; }
 
                                     if (splitlinex[x + 2] == null || splitlinex[x + 2] == "" || (!float.TryParse(checkvariable( splitlinex[x + 2]), out j)))
                                     {
@@ -167,8 +167,8 @@ namespace peldaza
                                         return error;
                                     }
 
-                                    float b_floodfill = float.Parse(checkvariable( splitlinex[x + 2])); 
-                                    if (b_floodfill > 500 || b_floodfill <= 0) { error = "glqI : km~f p`eI leI wog auc`eI ( 1 qo 500 ) "; return error; }
+                                    float pieheight = float.Parse(checkvariable( splitlinex[x + 2])); 
+                                    if (pieheight > 500 || pieheight <= 0) { error = "glqI : km~f p`eI leI wog auc`eI ( 1 qo 500 ) "; return error; }
 
                                     if (splitlinex[x + 3] == null || splitlinex[x + 3] == "" || (!float.TryParse(checkvariable( splitlinex[x + 3]), out j)))
                                     {
@@ -481,13 +481,13 @@ namespace peldaza
                                 // copies.
                                 if (cexp.evaluate(leftofwhile) == "True")
                                 {
-                                    string temppp_lhs = leftofwhile;
+                                    string difference_lhs = leftofwhile;
                                     // checkifequaltosign must be read from leftofwhile before
-                                    // temppp_lhs is rewritten, because the rewrite removes every
+                                    // difference_lhs is rewritten, because the rewrite removes every
                                     // "=".
                                     if (leftofwhile.Contains("=")) { checkifequaltosign = true; }
-                                    temppp_lhs = temppp_lhs.Replace("=", " "); temppp_lhs = temppp_lhs.Replace(" = ", " "); temppp_lhs = temppp_lhs.Replace("<", " - "); temppp_lhs = temppp_lhs.Replace(">", " - ");
-                                    howmanytimeslooprun  = int.Parse(cexp.evaluate(temppp_lhs));
+                                    difference_lhs = difference_lhs.Replace("=", " "); difference_lhs = difference_lhs.Replace(" = ", " "); difference_lhs = difference_lhs.Replace("<", " - "); difference_lhs = difference_lhs.Replace(">", " - ");
+                                    howmanytimeslooprun  = int.Parse(cexp.evaluate(difference_lhs));
                                     if (howmanytimeslooprun < 0) { howmanytimeslooprun = Math.Abs(howmanytimeslooprun); }
                                     if (checkifequaltosign) { howmanytimeslooprun++; }
                                     checkifequaltosign = false;
@@ -1612,16 +1612,15 @@ namespace peldaza
                                     {
                                         itsval = true;
 
-                                        string mainaswer = "";
-                                        mainaswer = sf.getmanmadefunction(item);
-                                        string[] sep = mainaswer.Split(' ');
+                                        string body = sf.getmanmadefunction(item);
+                                        string[] sep = body.Split(' ');
 
                                         // Replacing the same whole word repeatedly has no further
                                         // effect after the first pass. It only changes the result
                                         // when the body itself contains the function's own name.
                                         for (int i = 0; i < sep.Count(); i++)
                                         {
-                                            mstring = sf.ReplaceWholeWord(mstring, item, mainaswer, RegexOptions.None);
+                                            mstring = sf.ReplaceWholeWord(mstring, item, body, RegexOptions.None);
                                         }
 
                                     }
@@ -1667,9 +1666,8 @@ namespace peldaza
                 string item = splitlinex[i];
                 if (item.Length > 0 && item != "" && sf.checkmanmadevariables(item))
                 {
-                    string t1 = "";
-                    t1 = sf.getmanmadevariables(item);
-                    mstring = sf.ReplaceWholeWord(mstring, item, t1, RegexOptions.None);
+                    string value = sf.getmanmadevariables(item);
+                    mstring = sf.ReplaceWholeWord(mstring, item, value, RegexOptions.None);
                 }
             }
 

@@ -24,7 +24,7 @@ namespace peldaza
 	}
 	public class CollInit {
 
-		private Dictionary<int,all_errors>  students = new Dictionary<int,all_errors> {
+		private Dictionary<int,all_errors>  errors = new Dictionary<int,all_errors> {
 									{111, new all_errors() { errorcode = 1, errorname = "Oops ,Something Went Wrong" }},
 								    {112, new all_errors() { errorcode = 2, errorname = "tYknIkl KrwbI kwrn pRogrwm lof nhI ho skdw,QoVI dyr bwAd koiSS kro" }},							
 									{113, new all_errors() { errorcode = 3, errorname = "" }}
