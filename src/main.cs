@@ -202,10 +202,6 @@ namespace peldaza
         private string expression;
         private ParseTreeEvaluator tree;
 
-        /// <summary>
-        /// Null when tree is null, which also happens when Parse returns something that is not a
-        /// ParseTreeEvaluator.
-        /// </summary>
         public ParseErrors Errors { get { return tree != null ? tree.Errors : null; } }
 
         /// <summary>   
@@ -220,7 +216,7 @@ namespace peldaza
             // The Context.Default evaluator is handed to the parser, and whatever Parse returns
             // replaces it.
             tree = new ParseTreeEvaluator(Context.Default);
-            tree = parser.Parse(expression, tree) as ParseTreeEvaluator;
+            tree = parser.Parse(expression, tree);
         }
         /// <summary>   
         /// Evaluates the expression using any variables present  
