@@ -1060,10 +1060,10 @@ namespace peldaza
             try
             {
                
-                OpenFileDialog sfd1 = new OpenFileDialog();
-                sfd1.Filter = "Bitmap Image (.bmp)|*.bmp|Gif Image (.gif)|*.gif|JPEG Image (.jpeg)|*.jpeg|Png Image (.png)|*.png|Jpg Image (.jpg)|*.jpg|Wmf Image (.wmf)|*.wmf";
-                sfd1.ShowDialog();
-                string path = sfd1.FileName;
+                OpenFileDialog ofd1 = new OpenFileDialog();
+                ofd1.Filter = "Bitmap Image (.bmp)|*.bmp|Gif Image (.gif)|*.gif|JPEG Image (.jpeg)|*.jpeg|Png Image (.png)|*.png|Jpg Image (.jpg)|*.jpg|Wmf Image (.wmf)|*.wmf";
+                ofd1.ShowDialog();
+                string path = ofd1.FileName;
                 if (path != "")
                 {
                     panel2.BackgroundImage = Image.FromFile(path);
@@ -1377,10 +1377,10 @@ namespace peldaza
             try
             {
 
-                OpenFileDialog sfd1 = new OpenFileDialog();
-                sfd1.Filter = "Peldaza Files (.peldaza)|*.peldaza";
-                sfd1.ShowDialog();
-                string path = sfd1.FileName;
+                OpenFileDialog ofd1 = new OpenFileDialog();
+                ofd1.Filter = "Peldaza Files (.peldaza)|*.peldaza";
+                ofd1.ShowDialog();
+                string path = ofd1.FileName;
                 if (path != "")
                 {
                     var contents = string.Empty;
@@ -1445,10 +1445,10 @@ namespace peldaza
             try
             {
 
-                OpenFileDialog sfd1 = new OpenFileDialog();
-                sfd1.Filter = "Bitmap Image (.bmp)|*.bmp|Gif Image (.gif)|*.gif|JPEG Image (.jpeg)|*.jpeg|Png Image (.png)|*.png|Jpg Image (.jpg)|*.jpg|Wmf Image (.wmf)|*.wmf";
-                sfd1.ShowDialog();
-                string path = sfd1.FileName;
+                OpenFileDialog ofd1 = new OpenFileDialog();
+                ofd1.Filter = "Bitmap Image (.bmp)|*.bmp|Gif Image (.gif)|*.gif|JPEG Image (.jpeg)|*.jpeg|Png Image (.png)|*.png|Jpg Image (.jpg)|*.jpg|Wmf Image (.wmf)|*.wmf";
+                ofd1.ShowDialog();
+                string path = ofd1.FileName;
                 // The chosen picture is used by the draw-image command. Setting filepath makes the
                 // next command mark the picture command with "yes".
                 if (path != "")
@@ -1469,10 +1469,10 @@ namespace peldaza
             try
             {
 
-                OpenFileDialog sfd1 = new OpenFileDialog();
-                sfd1.Filter = "Bitmap Image (.bmp)|*.bmp|Gif Image (.gif)|*.gif|JPEG Image (.jpeg)|*.jpeg|Png Image (.png)|*.png|Jpg Image (.jpg)|*.jpg|Wmf Image (.wmf)|*.wmf";
-                sfd1.ShowDialog();
-                string path = sfd1.FileName;
+                OpenFileDialog ofd1 = new OpenFileDialog();
+                ofd1.Filter = "Bitmap Image (.bmp)|*.bmp|Gif Image (.gif)|*.gif|JPEG Image (.jpeg)|*.jpeg|Png Image (.png)|*.png|Jpg Image (.jpg)|*.jpg|Wmf Image (.wmf)|*.wmf";
+                ofd1.ShowDialog();
+                string path = ofd1.FileName;
                 if (path != "")
                 {
                     mainimage = Image.FromFile(path);
