@@ -1961,7 +1961,7 @@ namespace peldaza
                         case "drawtext":
                         case "E@Kr":
                             string newtext = "";
-                            int stopp = splitlinex.Count();
+                            int textend = splitlinex.Count();
 
                             // The text runs from i + 2 up to a "}" token, so the token at i + 1 is
                             // skipped. If no "}" is found, the text runs to the end of the line.
@@ -1970,7 +1970,7 @@ namespace peldaza
 
                                 if (splitlinex[x] == "}")
                                 {
-                                    stopp = x;
+                                    textend = x;
                                     x = splitlinex.Count();
                                 }
                                 else
@@ -1979,7 +1979,7 @@ namespace peldaza
                                 }
                             }
                             panel2.Invoke(new myDelegate(drawtext), new object[] { newtext });
-                            i = stopp;
+                            i = textend;
                             break;
                         case "rect":
                         case "E`ieq":
@@ -2034,12 +2034,12 @@ namespace peldaza
                             {
                                 float width = float.Parse(splitlinex[i + 1]);
                                 float height = float.Parse(splitlinex[i + 2]);
-                                float sa = float.Parse(splitlinex[i + 3]);
-                                float se = float.Parse(splitlinex[i + 4]);
+                                float startangle = float.Parse(splitlinex[i + 3]);
+                                float sweepangle = float.Parse(splitlinex[i + 4]);
                                 lock (_locker)
                                 {
                                     Thread.Sleep(10);
-                                    this.panel2.Invoke(new myDelegatepie(drawpie), new object[] { width, height, sa, se });
+                                    this.panel2.Invoke(new myDelegatepie(drawpie), new object[] { width, height, startangle, sweepangle });
                                 }
                             } i = i + 4;
                             break;
@@ -2048,12 +2048,12 @@ namespace peldaza
                             {
                                 float width = float.Parse(splitlinex[i + 1]);
                                 float height = float.Parse(splitlinex[i + 2]);
-                                float sa = float.Parse(splitlinex[i + 3]);
-                                float se = float.Parse(splitlinex[i + 4]);
+                                float startangle = float.Parse(splitlinex[i + 3]);
+                                float sweepangle = float.Parse(splitlinex[i + 4]);
                                 lock (_locker)
                                 {
                                     Thread.Sleep(10);
-                                    this.panel2.Invoke(new myDelegatepie(fillpie), new object[] { width, height, sa, se });
+                                    this.panel2.Invoke(new myDelegatepie(fillpie), new object[] { width, height, startangle, sweepangle });
                                 }
                             } i = i + 4;
                             break;
@@ -2075,17 +2075,14 @@ namespace peldaza
                             break;
                         case "chartseries":
                         case "c`rtlVI":
-                            string chartimage = "";
-                            
                                 string chartseries = splitlinex[i + 1];
-                                chartimage = splitlinex[i + 2];
-                                panel2.Invoke(new myDelegatechangechart(changechart), new object[] { chartseries, chartimage });                           
+                                string chartvalue = splitlinex[i + 2];
+                                panel2.Invoke(new myDelegatechangechart(changechart), new object[] { chartseries, chartvalue });                           
                             i = i + 2;
                             break;
                         case "removechart":
                         case "nvc`rt":
-                            string chartpoint = "";
-                            chartpoint = splitlinex[i + 1];
+                            string chartpoint = splitlinex[i + 1];
                             panel2.Invoke(new myDelegate(removechart), new object[] { chartpoint });                        
                             i = i + 1;
                             break;

@@ -326,8 +326,8 @@ namespace peldaza
 
                                 if (sf.checkmanmadevariables(splitlinex[x + 1])) { error = "glqI :- n`m pihl~ hI prB`iSq kIq` j` cu@k` hY "; return error; }
 
-                                string overridenvariable = splitlinex[x + 1];
-                                sf.addmanmadevariables(overridenvariable, "0", "var");
+                                string newvariable = splitlinex[x + 1];
+                                sf.addmanmadevariables(newvariable, "0", "var");
 
                                 x++;
                             }
