@@ -202,7 +202,7 @@ namespace peldaza
         private string expression;
         private ParseTreeEvaluator tree;
 
-        public ParseErrors Errors { get { return tree != null ? tree.Errors : null; } }
+        public ParseErrors Errors { get { return tree.Errors; } }
 
         /// <summary>   
         /// Constructs an Expression for realtime evaluation   
