@@ -729,7 +729,7 @@ namespace peldaza
                     if (e.KeyCode == Keys.Return)
                     {                        
                        richTextBox1.AppendText(lineText);
-                        e.Handled = true;
+                        e.SuppressKeyPress = true;
                     }
                 }
             }

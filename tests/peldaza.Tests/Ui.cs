@@ -60,12 +60,21 @@ namespace peldaza.Tests
             editor.Select(editor.TextLength, 0);
             editor.SelectedText = line;
             int before = editor.TextLength;
-            MethodInfo wndproc = typeof(Control).GetMethod("WndProc", All);
-            wndproc.Invoke(editor, new object[] { Message.Create(editor.Handle, 0x100, (IntPtr)Keys.Return, IntPtr.Zero) });
-            wndproc.Invoke(editor, new object[] { Message.Create(editor.Handle, 0x102, (IntPtr)'\r', IntPtr.Zero) });
+            PressEnter();
             if (wait)
                 Wait();
             return editor.Text.Substring(before);
+        }
+
+        /// <summary>
+        /// Presses Enter where the caret stands: the key-down, then the character.
+        /// </summary>
+        public void PressEnter()
+        {
+            RichTextBox editor = Editor;
+            MethodInfo wndproc = typeof(Control).GetMethod("WndProc", All);
+            wndproc.Invoke(editor, new object[] { Message.Create(editor.Handle, 0x100, (IntPtr)Keys.Return, IntPtr.Zero) });
+            wndproc.Invoke(editor, new object[] { Message.Create(editor.Handle, 0x102, (IntPtr)'\r', IntPtr.Zero) });
         }
 
         /// <summary>
